@@ -17,6 +17,7 @@ namespace BringToFrontBehavior
     protected override void OnDetaching()
     {
       base.OnDetaching();
+      AssociatedObject.Loaded -= AssociatedObject_Loaded;
       foreach (UIElement child in AssociatedObject.Children)
       {
         child.RemoveHandler(UIElement.MouseLeftButtonDownEvent, new MouseButtonEventHandler(child_MouseLeftButtonDown));
