@@ -28,9 +28,9 @@ namespace BringToFrontBehavior
     {
       foreach (UIElement child in AssociatedObject.Children)
       {
+        child.RemoveHandler(UIElement.MouseLeftButtonDownEvent, new MouseButtonEventHandler(child_MouseLeftButtonDown));
         // Passing true still fires this for clicks a child has already handled itself. Only
         // children present at load get the handler.
-        child.RemoveHandler(UIElement.MouseLeftButtonDownEvent, new MouseButtonEventHandler(child_MouseLeftButtonDown));
         child.AddHandler(UIElement.MouseLeftButtonDownEvent, new MouseButtonEventHandler(child_MouseLeftButtonDown), true);
       }
     }
